@@ -38,11 +38,8 @@ while ((linea = Console.ReadLine()) != null)
     var palabras = linea.Split(' ', StringSplitOptions.RemoveEmptyEntries);
     var teclas = palabras.Where(p => Enum.IsDefined(typeof(KeyCode), p)).Select(Enum.Parse<KeyCode>).ToArray();
     foreach (var palabra in palabras.Where(p => !Enum.IsDefined(typeof(KeyCode), p)))
-    {
-        var bola = Motor.Escena.FirstOrDefault(g => g.tag == "EnemigoBola");
         if (palabra != "caracol") Motor.Colision(jugador, new GameObject(palabra));
-        else if (bola != null) Motor.Colision(caracol, bola);
-    }
+        else if (Motor.Escena.FirstOrDefault(g => g.tag == "EnemigoBola") is GameObject bola) Motor.Colision(caracol, bola);
     Motor.Fotograma(0.1f, teclas);
     var banderas = new[] { "corre", "salta", "toca" }.Where(animacion.GetBool);
     Console.WriteLine($"t={Time.time:0.0} | {texto.text} | jugador x={jugador.transform.position.x:0.00} " +
