@@ -22,6 +22,7 @@ var suelo = new GameObject("Suelo");
 var render = suelo.AddComponent<Renderer>();
 suelo.AddComponent<movi_Suelo>().velScroll = 0.5f;
 new GameObject().AddComponent<Mov_Camera>();
+var animacionImpulso = new GameObject("Impulso").AddComponent<Animator>();
 var generador = new GameObject().AddComponent<GeneradorEn>();
 generador.transform.position = new Vector3(10, 0);
 generador.enemigo = Prefab("Enemigo");
@@ -38,12 +39,13 @@ while ((linea = Console.ReadLine()) != null)
     var palabras = linea.Split(' ', StringSplitOptions.RemoveEmptyEntries);
     var teclas = palabras.Where(p => Enum.IsDefined(typeof(KeyCode), p)).Select(Enum.Parse<KeyCode>).ToArray();
     foreach (var palabra in palabras.Where(p => !Enum.IsDefined(typeof(KeyCode), p)))
-        if (palabra != "caracol") Motor.Colision(jugador, new GameObject(palabra));
+        if (palabra != "caracol") Motor.Colision(jugador, palabra == "Impulso" ? animacionImpulso.gameObject : new GameObject(palabra));
         else if (Motor.Escena.FirstOrDefault(g => g.tag == "EnemigoBola") is GameObject bola) Motor.Colision(caracol, bola);
     Motor.Fotograma(0.1f, teclas);
-    var banderas = new[] { "corre", "salta", "toca" }.Where(animacion.GetBool);
+    var banderas = new[] { "corre", "salta" }.Where(animacion.GetBool);
     Console.WriteLine($"t={Time.time:0.0} | {texto.text} | jugador x={jugador.transform.position.x:0.00} " +
-        $"escala={jugador.transform.localScale.x} masa={rb.mass} fuerza={rb.fuerza.y} [{string.Join(" ", banderas)}] | " +
+        $"escala={jugador.transform.localScale.x} masa={rb.mass} fuerza={rb.fuerza.y} [{string.Join(" ", banderas)}]" +
+        $"{(animacionImpulso.GetBool("toca") ? " impulso toca" : "")} | " +
         $"caracol escala={caracol.transform.localScale.x:0.00}{(scriptCaracol.muerto ? " muerto" : "")} | " +
         $"Enemigo={Motor.Escena.Count(g => g.tag == "Enemigo")} EnemigoBola={Motor.Escena.Count(g => g.tag == "EnemigoBola")} | " +
         $"suelo={render.material.GetTextureOffset("_MainTex").x:0.00} | nube x={nube.transform.position.x:0.00}" +

@@ -21,8 +21,6 @@ public class Movimiento : MonoBehaviour
     {
         rb = GetComponent<Rigidbody2D>();
         animacion = GetComponent<Animator>();
-        // Both fields get the same Animator, so the "toca" flag is set on the player's own
-        // animator.
         animacionImpulso = GetComponent<Animator>();
         fuerzaSalto = 350;
         // Needs an object tagged "TextoMuerto" that has a Canvas, or Start fails.
@@ -106,6 +104,7 @@ public class Movimiento : MonoBehaviour
             // The boost uses the current jump force, so during the potion it is 10500 instead of
             // 1050.
             rb.AddForce(new Vector2(0,fuerzaSalto*3));
+            animacionImpulso = other.gameObject.GetComponent<Animator>();
             animacionImpulso.SetBool("toca",true);
         }
     }

@@ -61,9 +61,12 @@ public class PruebasJuego
         foreach (var tag in new[] { "Enemigo", "Sierra", "Diamante", "Vida", "Magia" })
             Assert.DoesNotContain(Tocar(jugador, tag), Motor.Escena);
         Assert.Equal((1, 5), (mov.getPuntos(), mov.getVidas()));
-        Tocar(jugador, "Impulso");
+        var impulso = new GameObject("Impulso");
+        impulso.AddComponent<Animator>();
+        Motor.Colision(jugador, impulso);
         Assert.Equal(1050f, jugador.GetComponent<Rigidbody2D>().fuerza.y);
-        Assert.True(jugador.GetComponent<Animator>().GetBool("toca"));
+        Assert.True(impulso.GetComponent<Animator>().GetBool("toca"));
+        Assert.False(jugador.GetComponent<Animator>().GetBool("toca"));
     }
 
     [Fact]
