@@ -9,8 +9,8 @@ public class Caracol : MonoBehaviour
     float x = 3;
     float y = 3;
     float z = 3;
-    float valorAumento = 0.05f;
-    float valorDecremento = 0.3f;
+    float valorDecremento = 0.05f;
+    float valorAumento = 0.3f;
     // Start is called before the first frame update
     void Start()
     {
@@ -26,9 +26,9 @@ public class Caracol : MonoBehaviour
         {
             // Each step takes 0.05 off every axis, so from 3 the scale drops below 2 after about
             // 21 steps.
-            x -= valorAumento;
-            y -= valorAumento;
-            z -= valorAumento;
+            x -= valorDecremento;
+            y -= valorDecremento;
+            z -= valorDecremento;
             inicio = Time.time + 1;
         }
         // Scale is rewritten every frame from x, y, z, so any outside change to localScale is
@@ -52,9 +52,9 @@ public class Caracol : MonoBehaviour
         //SI COGE LA BOLA DE ENERGIA SE HACE MAS GRANDE
         if (other.gameObject.tag == "EnemigoBola" && x < 3)
         {
-            x += valorDecremento;
-            y += valorDecremento;
-            z += valorDecremento;
+            x += valorAumento;
+            y += valorAumento;
+            z += valorAumento;
             Destroy(other.gameObject);
         }
     }
